@@ -1,0 +1,25 @@
+using Common.Enums;
+
+namespace BLL.DTO.Tenant;
+
+public class TenantCreateDTO
+{
+    public string FirstName { get; set; }
+    public string LastName { get; set; }
+    public string Email { get; set; }
+    public string? PhoneNumber { get; set; }
+    public UserStatus Status { get; set; }
+    public string? PasswordHash { get; set; }
+    public string? Salt { get; set; }
+    public DateTime CreateTime { get; set; } 
+    public DateTime UpdateTime { get; set; }
+    public Role Role { get; set; }
+    public string? Comment { get; set; }
+
+    public TenantCreateDTO()
+    {
+        CreateTime = DateTime.UtcNow;
+        UpdateTime = DateTime.UtcNow;
+        Role = Role.Tenant;
+    }
+}

@@ -1,0 +1,17 @@
+using DAL.EF;
+using DAL.Entities;
+using DAL.Interfaces;
+using Microsoft.EntityFrameworkCore;
+using DAL.Entities;
+namespace DAL.Repositories
+{
+    /// <summary>
+    /// Inspection repository
+    /// </summary>
+    internal class InspectionRepository : BaseRepository<Inspection>, IInspectionRepository
+    {
+        public InspectionRepository(EFDbContext context) : base(context)
+        {
+        }
+    }
+}

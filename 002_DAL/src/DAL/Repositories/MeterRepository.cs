@@ -1,0 +1,18 @@
+using DAL.EF;
+using DAL.Entities;
+using DAL.Interfaces;
+using Microsoft.EntityFrameworkCore;
+using DAL.Entities;
+
+namespace DAL.Repositories
+{
+    /// <summary>
+    /// Meter repostiotry
+    /// </summary>
+    internal class MeterRepository: BaseRepository<Meter>, IMeterRepository
+    {
+        public MeterRepository(EFDbContext context) : base(context)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using DAL.EF;
+using DAL.Entities;
+using DAL.Interfaces;
+using Microsoft.EntityFrameworkCore;
+
+namespace DAL.Repositories
+{
+    /// <summary>
+    /// Tenant repostiory
+    /// </summary>
+    internal class TenantRepository: BaseRepository<Tenant>, ITenantRepository
+    {
+        public TenantRepository(EFDbContext context) : base(context)
+        {
+        }
+    }
+}
