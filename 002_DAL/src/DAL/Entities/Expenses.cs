@@ -1,3 +1,4 @@
+using Common.Enums;
 using Common.Interfaces;
 
 namespace DAL.Entities

@@ -9,7 +9,6 @@ using BLL.DTO.Invoices;
 using BLL.DTO.Inspection;
 using BLL.DTO.Landlords;
 using BLL.DTO.Meter;
-using BLL.DTO.Properties;
 using BLL.DTO.RentalContract;
 using BLL.DTO.Tenant;
 using BLL.DTO.Users;

@@ -3,7 +3,6 @@ using BLL.DTO.Tenant;
 using BLL.Interfaces;
 using Common;
 using Common.Enums;
-using Common.Helpers;
 using Common.Security;
 using DAL.Entities;
 using DAL.Interfaces;

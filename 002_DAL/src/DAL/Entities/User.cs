@@ -1,0 +1,25 @@
+using Common.Enums;
+using Common.Interfaces;
+
+namespace DAL.Entities
+{
+    /// <summary>
+    /// User model, base of tenant, landlord and employee
+    /// </summary>
+    public class User : IEntity, IUser
+    {
+        public int Id { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string Email { get; set; }
+        public string PhoneNumber { get; set; }
+        public UserStatus Status { get; set; }
+        public string PasswordHash { get; set; }
+        public string Salt { get; set; }
+        public string RefreshToken { get; set; }
+        public DateTime? ExpiresAt { get; set; }
+        public DateTime CreateTime { get; set; }
+        public DateTime UpdateTime { get; set; }
+        public Role Role { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using DAL.Entities;
+
+namespace DAL.Interfaces
+{
+    /// <summary>
+    /// Agreement repository
+    /// </summary>
+    public interface IAgreementRepository : IRepository<Agreement>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using DAL.Entities;
+
+namespace DAL.Interfaces
+{
+    /// <summary>
+    /// Employee repository
+    /// </summary>
+    public interface IEmployeeRepository : IRepository<Employee>
+    {
+    }
+}

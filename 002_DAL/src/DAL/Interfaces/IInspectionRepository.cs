@@ -1,0 +1,11 @@
+using DAL.Entities;
+
+namespace DAL.Interfaces
+{
+    /// <summary>
+    /// Inspection repository
+    /// </summary>
+    public interface IInspectionRepository : IRepository<Inspection>
+    {
+    }
+}

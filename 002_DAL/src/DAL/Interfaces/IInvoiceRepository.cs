@@ -1,0 +1,11 @@
+using DAL.Entities;
+
+namespace DAL.Interfaces
+{
+    /// <summary>
+    /// Invoice repository
+    /// </summary>
+    public interface IInvoiceRepository : IRepository<Invoice>
+    {
+    }
+}

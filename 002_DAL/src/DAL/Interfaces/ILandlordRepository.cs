@@ -1,0 +1,11 @@
+using DAL.Entities;
+
+namespace DAL.Interfaces
+{
+    /// <summary>
+    /// Landlord repository
+    /// </summary>
+    public interface ILandlordRepository : IRepository<Landlord>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Common.Enums;
+
+/// <summary>
+/// Type of an agreement
+/// </summary>
+public enum AgreementType
+{
+    Rental,
+    Annex,
+    Termination
+}

@@ -1,0 +1,13 @@
+namespace Common.Enums;
+
+/// <summary>
+/// Type of expenses
+/// </summary>
+public enum ExpensesType
+{
+    Rent,
+    Administration,
+    Utilities,
+    Gas,
+    Pay
+}

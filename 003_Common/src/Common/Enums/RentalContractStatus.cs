@@ -1,0 +1,10 @@
+namespace Common.Enums;
+
+/// <summary>
+/// Status of a rental contract
+/// </summary>
+public enum RentalContractStatus
+{
+    Active,
+    Inactive
+}
