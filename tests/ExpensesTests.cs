@@ -43,6 +43,8 @@ public class ExpensesTests : ServiceTest
         Assert.Equal("tom@example.com", notify.Tenant.Email);
         Assert.Equal(110, notify.Value);
         Assert.Equal("tom@example.com", (await service().GetTenantByExpensesId(notify.expensesId)).Email);
+        Assert.Null(await service().GetTenantByExpensesId(emptyFlatNotify.expensesId));
+        Assert.Null(await service().GetTenantByExpensesId(999));
     }
 
     [Fact]

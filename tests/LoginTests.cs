@@ -38,6 +38,7 @@ public class LoginTests : ServiceTest
 
         Assert.NotNull(await new LoginService(Uow(), Mapper).Login("tom@example.com", newPassword));
         Assert.Null(await new LoginService(Uow(), Mapper).Login("tom@example.com", "secret"));
+        Assert.Null(await new LoginService(Uow(), Mapper).ResetPassword("nobody@example.com"));
     }
 
     [Fact]
@@ -51,6 +52,9 @@ public class LoginTests : ServiceTest
         Assert.Equal(tenantId, user.Id);
         Assert.True(user.ExpiresAt > DateTime.UtcNow.AddMinutes(29));
         Assert.Null(await new LoginService(Uow(), Mapper).VerifyRefreshToken("token-2"));
+
+        await new LoginService(Uow(), Mapper).UpdateRefreshToken(tenantId, "token-3", TimeSpan.FromMinutes(-1));
+        Assert.Null(await new LoginService(Uow(), Mapper).VerifyRefreshToken("token-3"));
     }
 
     [Fact]
@@ -75,8 +79,8 @@ public class LoginTests : ServiceTest
         Assert.Equal("Thomas", user.FirstName);
         Assert.NotNull(await new LoginService(Uow(), Mapper).Login("tom@example.com", "secret"));
 
-        await new UserService(Uow(), Mapper).Update(new UserUpdateDTO { Id = tenantId, FirstName = "Thomas", LastName = "Tenant", Email = "tom@example.com", Password = "new-secret" });
-        Assert.NotNull(await new LoginService(Uow(), Mapper).Login("tom@example.com", "new-secret"));
+        await new UserService(Uow(), Mapper).Update(new UserUpdateDTO { Id = tenantId, Password = "new-secret" });
+        Assert.Equal("Thomas", (await new LoginService(Uow(), Mapper).Login("tom@example.com", "new-secret")).FirstName);
         Assert.Null(await new LoginService(Uow(), Mapper).Login("tom@example.com", "secret"));
     }
 }

@@ -25,6 +25,7 @@ public class PeopleTests : ServiceTest
         Assert.Equal(UserStatus.Blocked, (await service().GetById(id)).Status);
         await service().Block(id, false);
         Assert.Equal(UserStatus.Valid, (await service().GetById(id)).Status);
+        Assert.NotNull(await new LoginService(Uow(), Mapper).Login("tom@example.com", "secret"));
 
         await service().Delete(id);
         Assert.Null(await service().GetById(id));
@@ -43,8 +44,10 @@ public class PeopleTests : ServiceTest
 
         await service().Block(id, true);
         Assert.Equal(UserStatus.Blocked, (await service().GetById(id)).Status);
+        Assert.Null(await new LoginService(Uow(), Mapper).VerifyRefreshToken("1"));
         await service().Block(id, false);
         Assert.Equal(UserStatus.Active, (await service().GetById(id)).Status);
+        Assert.NotNull(await new LoginService(Uow(), Mapper).Login("lena@example.com", "secret"));
 
         await service().Delete(id);
         Assert.Empty(await service().GetAll());
@@ -64,6 +67,7 @@ public class PeopleTests : ServiceTest
         Assert.Equal(UserStatus.Blocked, (await service().GetById(id)).Status);
         await service().Block(id, false);
         Assert.Equal(UserStatus.Active, (await service().GetById(id)).Status);
+        Assert.NotNull(await new LoginService(Uow(), Mapper).Login("emil@example.com", "secret"));
 
         await service().Delete(id);
         Assert.Empty(await service().GetAll());

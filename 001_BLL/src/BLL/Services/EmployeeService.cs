@@ -75,8 +75,7 @@ public class EmployeeService : IEmployeeService
         if (oldItem is not null)
         {
             oldItem.Status = blocked ? UserStatus.Blocked : UserStatus.Active;
-            oldItem.RefreshToken = "1";
-            oldItem.PasswordHash = "1";
+            oldItem.RefreshToken = null;
 
             await _uow.EmployeeRepository.Update(oldItem);
             _uow.Commit();

@@ -50,8 +50,8 @@ namespace BLL.Services
         public async Task<TenantDTO> GetTenantByExpensesId(int id)
         {
             var expenses = await _uow.ExpensesRepository.GetByPredicate(x => x.Id == id);
-            var flat = (await _uow.FlatRepository.GetFullModels(x => x.Id == expenses.FirstOrDefault().FlatId)).FirstOrDefault();
-            var tenant = flat.RentalContracts.Where(x => x.Status == Common.Enums.RentalContractStatus.Active).FirstOrDefault().Tenant;
+            var flat = (await _uow.FlatRepository.GetFullModels(x => x.Id == expenses.FirstOrDefault()?.FlatId)).FirstOrDefault();
+            var tenant = flat?.RentalContracts.Where(x => x.Status == Common.Enums.RentalContractStatus.Active).FirstOrDefault()?.Tenant;
             var tenantDTO = _mapper.Map<Tenant, TenantDTO>(tenant);
             return tenantDTO;
         }

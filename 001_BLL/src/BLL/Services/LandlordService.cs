@@ -72,8 +72,7 @@ namespace BLL.Services
             if (oldItem != null)
             {
                 oldItem.Status = blocked ? UserStatus.Blocked : UserStatus.Active;
-                oldItem.RefreshToken = "1";
-                oldItem.PasswordHash = "1";
+                oldItem.RefreshToken = null;
                 await _uow.LandlordRepository.Update(oldItem);
                 _uow.Commit();
             }

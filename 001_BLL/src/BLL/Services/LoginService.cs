@@ -1,6 +1,7 @@
 using AutoMapper;
 using BLL.DTO.Users;
 using BLL.Interfaces;
+using Common.Enums;
 using Common.Interfaces;
 using Common.Security;
 using DAL.Entities;
@@ -24,7 +25,7 @@ namespace BLL.Services
         {
             var user = (await _uow.UserRepository.GetByPredicate(x => x.Email == email)).FirstOrDefault();
 
-            if (user == null)
+            if (user == null || user.Status == UserStatus.Blocked)
             {
                 return null;
             }
@@ -37,6 +38,11 @@ namespace BLL.Services
         public async Task<string> ResetPassword(string email)
         {
             var user = (await _uow.UserRepository.GetByPredicate(x => x.Email == email)).FirstOrDefault();
+
+            if (user == null)
+            {
+                return null;
+            }
 
             var newPassword = CodeGenerator.GetSimplePassword();
             user.Salt = PasswordHash.GenerateDynamicSalt();
@@ -63,7 +69,7 @@ namespace BLL.Services
         {
             var user = (await _uow.UserRepository.GetByPredicate(x => x.RefreshToken == refreshToken)).FirstOrDefault();
 
-            if (user != null && !string.IsNullOrEmpty(refreshToken))
+            if (user != null && !string.IsNullOrEmpty(refreshToken) && user.ExpiresAt > DateTime.UtcNow)
             {
                 return _mapper.Map<UserDTO>(user);
             }

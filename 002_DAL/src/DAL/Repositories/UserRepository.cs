@@ -28,7 +28,7 @@ namespace DAL.Repositories
         /// <returns>Collection of users</returns>
         public async Task<IEnumerable<User>> GetByEmail(string email)
         {
-            return await _context.Set<User>().Select(x => x).ToListAsync();
+            return await _context.Set<User>().Where(x => x.Email == email).ToListAsync();
         }
 
         /// <summary>

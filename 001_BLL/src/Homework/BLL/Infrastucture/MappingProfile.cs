@@ -24,7 +24,7 @@ public class MappingProfile : Profile
         CreateMap<DocumentCreateDTO, Document>().ForAllMembers(s => s.AllowNull());
         //-------------------------------------------------
         CreateMap<User, UserDTO>().ForAllMembers(s => s.AllowNull());
-        CreateMap<UserUpdateDTO, User>().ForAllMembers(s => s.AllowNull());
+        CreateMap<UserUpdateDTO, User>().ForAllMembers(s => s.Condition((src, dest, member) => member != null));
         //------------------------------------------------
         CreateMap<Employee, EmployeeDTO>().ReverseMap();
         CreateMap<EmployeeCreateDTO, Employee>().ForAllMembers(s => s.AllowNull());

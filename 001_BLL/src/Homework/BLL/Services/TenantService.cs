@@ -69,8 +69,7 @@ public class TenantService : ITenantService
         {
             oldItem.Status = blocked ? UserStatus.Blocked : UserStatus.Valid;
 
-            oldItem.RefreshToken = "1"; //logs out
-            oldItem.PasswordHash = "1"; //prevents to get new refresh token
+            oldItem.RefreshToken = null; //logs out; Login refuses a blocked user, so no new refresh token
             await _uow.TenantRepository.Update(oldItem);
             _uow.Commit();
         }
