@@ -5,7 +5,7 @@ using BLL.DTO.Flats;
 using BLL.DTO.Landlords;
 using BLL.DTO.RentalContract;
 using BLL.DTO.Tenant;
-using BLL.Infrastucture;
+using BLL.Infrastructure;
 using BLL.Services;
 using Common.Enums;
 using DAL.EF;

@@ -14,7 +14,7 @@ using BLL.DTO.Tenant;
 using BLL.DTO.Users;
 using DAL.Entities;
 
-namespace BLL.Infrastucture;
+namespace BLL.Infrastructure;
 
 public class MappingProfile : Profile
 {
