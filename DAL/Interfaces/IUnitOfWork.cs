@@ -11,7 +11,7 @@ namespace DAL.Interfaces
         IEmployeeRepository EmployeeRepository { get; }
         ITenantRepository TenantRepository { get; }
         IFlatRepository FlatRepository { get; }
-        IEquipmentRepostiory EquipmentRepository { get; }
+        IEquipmentRepository EquipmentRepository { get; }
         IInspectionRepository InspectionRepository { get; }
         IRentalContractRepository RentalContractRepository { get; }
         IAgreementRepository AgreementRepository { get; }

@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 namespace DAL.Repositories
 {
     /// <summary>
-    /// Base baseRepository
+    /// Base repository
     /// </summary>
     /// <typeparam name="T"></typeparam>
     internal abstract class BaseRepository<T> : IRepository<T> where T : class

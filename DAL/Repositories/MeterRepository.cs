@@ -7,7 +7,7 @@ using DAL.Entities;
 namespace DAL.Repositories
 {
     /// <summary>
-    /// Meter repostiotry
+    /// Meter repository
     /// </summary>
     internal class MeterRepository: BaseRepository<Meter>, IMeterRepository
     {

@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore;
 namespace DAL.Repositories
 {
     /// <summary>
-    /// Tenant repostiory
+    /// Tenant repository
     /// </summary>
     internal class TenantRepository: BaseRepository<Tenant>, ITenantRepository
     {

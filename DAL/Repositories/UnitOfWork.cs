@@ -14,7 +14,7 @@ namespace DAL.Repositories
         public IEmployeeRepository _employeeRepository;
         public ITenantRepository _tenantRepository;
         public IFlatRepository _flatRepository;
-        public IEquipmentRepostiory _equipmentRepostiory;
+        public IEquipmentRepository _equipmentRepository;
         public IInspectionRepository _inspectionRepository;
         public IRentalContractRepository _rentalContractRepository;
         public IAgreementRepository _agreementRepository;
@@ -97,16 +97,16 @@ namespace DAL.Repositories
                 return _flatRepository;
             }
         }
-        public IEquipmentRepostiory EquipmentRepository
+        public IEquipmentRepository EquipmentRepository
         {
             get
             {
-                if (_equipmentRepostiory == null)
+                if (_equipmentRepository == null)
                 {
-                    _equipmentRepostiory = new EquipmentRepostiory(_context);
+                    _equipmentRepository = new EquipmentRepository(_context);
                 }
 
-                return _equipmentRepostiory;
+                return _equipmentRepository;
             }
         }
         public IInspectionRepository InspectionRepository
@@ -207,7 +207,7 @@ namespace DAL.Repositories
             _employeeRepository = null;
             _tenantRepository = null;
             _flatRepository = null;
-            _equipmentRepostiory = null;
+            _equipmentRepository = null;
             _inspectionRepository = null;
             _rentalContractRepository = null;
             _agreementRepository = null;

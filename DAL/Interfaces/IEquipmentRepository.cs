@@ -5,7 +5,7 @@ namespace DAL.Interfaces
     /// <summary>
     /// Equipment repository
     /// </summary>
-    public interface IEquipmentRepostiory : IRepository<Equipment>
+    public interface IEquipmentRepository : IRepository<Equipment>
     {
     }
 }

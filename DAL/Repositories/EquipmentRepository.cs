@@ -7,10 +7,10 @@ namespace DAL.Repositories
     /// <summary>
     /// Equipment repository
     /// </summary>
-    internal class EquipmentRepostiory : BaseRepository<Equipment>, IEquipmentRepostiory
+    internal class EquipmentRepository : BaseRepository<Equipment>, IEquipmentRepository
     {
 
-        public EquipmentRepostiory(EFDbContext context) : base(context)
+        public EquipmentRepository(EFDbContext context) : base(context)
         {
 
         }
