@@ -23,8 +23,8 @@ namespace BLL.Services
 
         public async Task<IEnumerable<ExpensesDTO>> GetAll()
         {
-            var allExpensess = await _uow.ExpensesRepository.GetAll();
-            var allExpensesDTOs = _mapper.Map<IEnumerable<Expenses>, IEnumerable<ExpensesDTO>>(allExpensess);
+            var allExpenses = await _uow.ExpensesRepository.GetAll();
+            var allExpensesDTOs = _mapper.Map<IEnumerable<Expenses>, IEnumerable<ExpensesDTO>>(allExpenses);
             return allExpensesDTOs;
         }
 
@@ -43,8 +43,8 @@ namespace BLL.Services
 
         public async Task<IEnumerable<ExpensesDTO>> GetAllByFlatId(int flatId)
         {
-            var allExpensess = await _uow.ExpensesRepository.GetByPredicate(x => x.FlatId == flatId);
-            var allExpensesDTOs = _mapper.Map<IEnumerable<Expenses>, IEnumerable<ExpensesDTO>>(allExpensess);
+            var allExpenses = await _uow.ExpensesRepository.GetByPredicate(x => x.FlatId == flatId);
+            var allExpensesDTOs = _mapper.Map<IEnumerable<Expenses>, IEnumerable<ExpensesDTO>>(allExpenses);
             return allExpensesDTOs;
         }
         public async Task<TenantDTO> GetTenantByExpensesId(int id)
@@ -66,13 +66,13 @@ namespace BLL.Services
             var tenantExpenses = await _uow.ExpensesRepository.GetByPredicate(x => x.FlatId == item.FlatId && x.Status == Common.Enums.ExpensesStatus.Unpaid);
             var tenantExpensesList = tenantExpenses.ToList();
             tenantExpensesList.RemoveAll(x => x.Type == Common.Enums.ExpensesType.Pay);
-            var expencesNotifyDTO = new ExpensesNotifyDTO()
+            var expensesNotifyDTO = new ExpensesNotifyDTO()
             {
                 expensesId = expenses.Id,
                 Tenant = _mapper.Map<TenantDTO>(tenant),
                 Value = tenantExpensesList.Sum(x => x.Value),
             };
-            return expencesNotifyDTO;
+            return expensesNotifyDTO;
         }
         public async Task GenerateNewTenantInvoices(int flatId)
         {
@@ -127,17 +127,17 @@ namespace BLL.Services
         private async Task AddUtilities(IEnumerable<Expenses> costs, int flatId)
         {
             var actualUtilities = costs.Where(x => x.Type == Common.Enums.ExpensesType.Utilities).MaxBy(x => x.CreateTime);
-            ExpensesCreateDTO newUtilieDTO;
+            ExpensesCreateDTO newUtilitiesDTO;
             if (actualUtilities != null)
             {
-                newUtilieDTO = new ExpensesCreateDTO(Common.Enums.ExpensesType.Utilities, Common.Enums.ExpensesStatus.Unpaid, DateTime.UtcNow, actualUtilities.Value.Value, actualUtilities.AccountNumber, actualUtilities.FlatId);
+                newUtilitiesDTO = new ExpensesCreateDTO(Common.Enums.ExpensesType.Utilities, Common.Enums.ExpensesStatus.Unpaid, DateTime.UtcNow, actualUtilities.Value.Value, actualUtilities.AccountNumber, actualUtilities.FlatId);
             }
             else
             {
-                newUtilieDTO = new ExpensesCreateDTO(Common.Enums.ExpensesType.Utilities, Common.Enums.ExpensesStatus.Unpaid, DateTime.UtcNow, 0, "000", flatId);
+                newUtilitiesDTO = new ExpensesCreateDTO(Common.Enums.ExpensesType.Utilities, Common.Enums.ExpensesStatus.Unpaid, DateTime.UtcNow, 0, "000", flatId);
             }
-            var newUtilie = _mapper.Map<Expenses>(newUtilieDTO);
-            await _uow.ExpensesRepository.Create(newUtilie);
+            var newUtilities = _mapper.Map<Expenses>(newUtilitiesDTO);
+            await _uow.ExpensesRepository.Create(newUtilities);
         }
         private async Task AddGas(IEnumerable<Expenses> costs, int flatId)
         {
