@@ -1,5 +1,5 @@
 using Common.Enums;
-using Common.Interfaces;using System.ComponentModel.DataAnnotations.Schema;
+using Common.Interfaces;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace DAL.Entities

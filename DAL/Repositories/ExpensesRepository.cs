@@ -1,7 +1,6 @@
 using DAL.EF;
 using DAL.Entities;
 using DAL.Interfaces;
-using DAL.Entities;
 namespace DAL.Repositories
 {
     /// <summary>

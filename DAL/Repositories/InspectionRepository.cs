@@ -2,7 +2,6 @@ using DAL.EF;
 using DAL.Entities;
 using DAL.Interfaces;
 using Microsoft.EntityFrameworkCore;
-using DAL.Entities;
 namespace DAL.Repositories
 {
     /// <summary>
