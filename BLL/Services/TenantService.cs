@@ -28,8 +28,7 @@ public class TenantService : ITenantService
 
     public async Task<TenantDTO?> GetById(int? id)
     {
-        var tenant = (from item in await _uow.TenantRepository.GetByPredicate(x => x.Id == id)
-                      select item).FirstOrDefault();
+        var tenant = (await _uow.TenantRepository.GetByPredicate(x => x.Id == id)).FirstOrDefault();
         var tenantDTO = _mapper.Map<TenantDTO>(tenant);
         return tenantDTO;
     }

@@ -27,7 +27,7 @@ namespace DAL.Repositories
 
         public virtual async Task<IEnumerable<T>> GetAll()
         {
-            return await _dbSet.Select(x => x).ToListAsync();
+            return await _dbSet.ToListAsync();
         }
         public virtual async Task<T> GetByID(int id)
         {
