@@ -10,6 +10,6 @@ public interface ILoginService
 {
     Task<UserDTO> Login(string email, string password);
     Task<string> ResetPassword(string email);
-    Task UpdateRefreshToken(int? userId, string refreshToken, TimeSpan refreshTokenLifeTimeInMinutes);
+    Task UpdateRefreshToken(int? userId, string refreshToken, TimeSpan refreshTokenLifeTime);
     Task<IUser> VerifyRefreshToken(string refreshToken);
 }

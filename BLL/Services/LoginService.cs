@@ -55,12 +55,12 @@ namespace BLL.Services
             return newPassword;
         }
 
-        public async Task UpdateRefreshToken(int? userId, string refreshToken, TimeSpan refreshTokenLifeTimeInMinutes)
+        public async Task UpdateRefreshToken(int? userId, string refreshToken, TimeSpan refreshTokenLifeTime)
         {
             var user = await _uow.UserRepository.GetById(userId.Value);
 
             user.RefreshToken = refreshToken;
-            user.ExpiresAt = DateTime.UtcNow.AddMinutes(refreshTokenLifeTimeInMinutes.TotalMinutes);
+            user.ExpiresAt = DateTime.UtcNow.AddMinutes(refreshTokenLifeTime.TotalMinutes);
             await _uow.UserRepository.Update(user);
             _uow.Commit();
         }
